@@ -159,7 +159,7 @@ public class ChampionshipGameManager : MonoBehaviour, IManager {
             _scenarios[0].GetComponent<RingSkybox>().changeSkyBoxMaterial();
 
 			_enemySelected=_enemies[_indexEnemySelected];
-			_moveToPosition=_skins[0].transform.position+_fixedPositionSkin;
+			_moveToPosition=_skins[_indexSkinSelected].transform.position+_fixedPositionSkin;
 			_transform.rotation=Quaternion.Euler(_fixedRotationSkin);
 			_topText.text=textTitle(_currentScene);
 			break;

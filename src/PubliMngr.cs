@@ -13,6 +13,7 @@ public class  PubliMngr : Singletone<PubliMngr> {
     private bool IsInterstisialsAdReady = false;
   
    	void Start() {
+        CreateAdMob();
         // With time = 1, the first show is at 2 s and it repeats every 242 s.
         InvokeRepeating("ShowAdMob", time + 1, time + 241);
         DontDestroyOnLoad(gameObject);
@@ -20,8 +21,6 @@ public class  PubliMngr : Singletone<PubliMngr> {
     
     // Admob
     private void CreateAdMob() {
-        // CreateAdMob is never called in this class, so the banner must be loaded elsewhere before
-        // ShowAdMob can display it.
         AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.Banner, AdmobAd.AdLayout.CENTER);
     }
     
@@ -45,20 +44,27 @@ public class  PubliMngr : Singletone<PubliMngr> {
     #region  Interstitial
     public void StartAdMobInterstitial()
     {
+        LoadAdMobInterstitial();
+        ShowAdMobInterstitial();
     }
 
     public void LoadAdMobInterstitial()
     {
+        AdmobAd.Instance().LoadInterstitialAd();
+        IsInterstisialsAdReady = true;
     }
 
     public void ShowAdMobInterstitial() {
+        if (IsInterstisialsAdReady) {
+            AdmobAd.Instance().ShowInterstitialAd();
+            IsInterstisialsAdReady = false;
+        }
     }
     #endregion
 
     #region  IAd
     public void ShowInterstitialPubli()
     {
-       // Calls the interstitial hooks, whose bodies are empty.
        StartAdMobInterstitial();
     }
     #endregion

@@ -192,9 +192,7 @@ public class QuickGameManager : MonoBehaviour , IManager {
 			skinRing.SetActive(true);
 			_scenarios[0].GetComponent<RingSkybox>().changeSkyBoxMaterial();
 			_scenarioSelected = _scenarios[_indexScenarioSelected];
-			// The skin screen always opens on _skins[0], while _indexSkinSelected keeps its old
-			// value, so the label and the chosen skin can differ from the one in view.
-			_moveToPosition = _skins[0].transform.position + _fixedPositionSkin;
+			_moveToPosition = _skins[_indexSkinSelected].transform.position + _fixedPositionSkin;
 			_transform.rotation = Quaternion.Euler(_fixedRotationSkin);
 			_topText.text = textTitle(_currentScene);
 			break;
@@ -275,8 +273,7 @@ public class QuickGameManager : MonoBehaviour , IManager {
 	}
 	
 	/// <summary>
-	/// The unlock count and index are read but not used; the padlock is always hidden and Continue
-	/// always allowed.
+	/// Shows the padlock and blocks Continue when the selected item is not unlocked yet.
 	/// </summary>
 	void checkUnlocked(){
 		int unlocks = 0;
@@ -297,7 +294,7 @@ public class QuickGameManager : MonoBehaviour , IManager {
 				break;
 		}
 		
-		_candado.gameObject.SetActive(false);
-		_canPressContinue = true;
+		_candado.gameObject.SetActive(index >= unlocks);
+		_canPressContinue = index < unlocks;
 	}
 }

@@ -114,6 +114,7 @@ public class ResultManager : MonoBehaviour , IManager {
 	/* IManager Implementation */
 	public void pressedLeft(int value = 0){
 		// Click en boton RETRY
+		pressedContinue();
 	}
 	
 	public void pressedRight(int value = 0){
