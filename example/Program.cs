@@ -33,8 +33,10 @@ public static class Host
 		switch (verb)
 		{
 			case "press":
+				// A frame first: a finger can only tap what has been shown for a frame, and started.
+				Frame();
 				GameObject button = GameObject.Find(arg);
-				if (button == null) { Console.WriteLine("No active object " + arg); break; }
+				if (button == null) { Console.WriteLine("No active object " + arg); Frame(); break; }
 				button.SendMessage("OnPress", true);
 				button.SendMessage("OnPress", false);
 				Frame();
@@ -43,14 +45,14 @@ public static class Host
 			case "hold":
 			case "release":
 				KeyCode key;
-				if (!Enum.TryParse(arg, true, out key)) { Console.WriteLine("No key " + arg); break; }
+				if (!Enum.TryParse(arg, true, out key)) { Console.WriteLine("No key " + arg); Frame(); break; }
 				if (verb == "key") Input.PressKey(key); else if (verb == "hold") Input.HoldKey(key); else Input.ReleaseKey(key);
 				Frame();
 				break;
 			case "touch":
 				GameObject touched = GameObject.Find(arg);
 				EasyButton easyButton = touched == null ? null : touched.GetComponent<EasyButton>();
-				if (easyButton == null) { Console.WriteLine("No active button " + arg); break; }
+				if (easyButton == null) { Console.WriteLine("No active button " + arg); Frame(); break; }
 				easyButton.Down();
 				Application.RunFrame(FrameTime);
 				Application.RunFrame(FrameTime);
@@ -60,7 +62,7 @@ public static class Host
 			case "stick":
 				float[] axis = arg.Split(' ').Where(s => s != "").Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
 				EasyJoystick stick = UnityEngine.Object.FindObjectOfType<EasyJoystick>();
-				if (stick == null || axis.Length != 2) { Console.WriteLine("No active stick"); break; }
+				if (stick == null || axis.Length != 2) { Console.WriteLine("No active stick"); Frame(); break; }
 				stick.Move(new Vector2(axis[0], axis[1]));
 				Frame();
 				break;
