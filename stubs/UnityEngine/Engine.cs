@@ -93,14 +93,16 @@ namespace UnityEngine
 		internal static void Activate(GameObject go)
 		{
 			if (building || go.destroyed) return;
-			Behaviours(go, b =>
-			{
-				if (!go.activeInHierarchy) return;
-				if (!b.awoken) { b.awoken = true; Call(b, "Awake", null); }
-				if (b.enabled && go.activeInHierarchy && !b.destroyed) Call(b, "OnEnable", null);
-			});
+			Behaviours(go, Enable);
 			foreach (Transform child in go.transform)
 				if (child.gameObject.activeSelf) Activate(child.gameObject);
+		}
+
+		internal static void Enable(MonoBehaviour b)
+		{
+			if (!b.gameObject.activeInHierarchy) return;
+			if (!b.awoken) { b.awoken = true; Call(b, "Awake", null); }
+			if (b.enabled && b.gameObject.activeInHierarchy && !b.destroyed) Call(b, "OnEnable", null);
 		}
 
 		internal static void Deactivate(GameObject go)
@@ -190,6 +192,7 @@ namespace UnityEngine
 		}
 
 		// One frame: Start, Update, invokes and coroutines, LateUpdate, end of frame, destroys, scene load.
+		// Objects are visited newest first.
 		internal static void RunFrame(float seconds)
 		{
 			frame++;

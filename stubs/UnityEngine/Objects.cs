@@ -100,7 +100,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
 			components.Add(c);
-			if (!Engine.building && activeInHierarchy) Engine.Activate(this);
+			if (!Engine.building && c is MonoBehaviour) Engine.Enable((MonoBehaviour)c);
 			return c;
 		}
 
