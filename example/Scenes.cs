@@ -152,7 +152,7 @@ public static class Scenes
 
 	static GameObject CubeMapPrefab()
 	{
-		GameObject cube = Obj("CubeMapPrefab", null, "Untagged", false);
+		GameObject cube = Obj("CubeMapPrefab", null, null, false);
 		Add<Renderer>(cube);
 		return cube;
 	}

@@ -22,8 +22,8 @@ public class AdManager : Singletone<AdManager> {
 }
 
 public class AdmobAd : Singletone<AdmobAd> {
-	public enum BannerAdType { Banner, Smart_Banner }
-	public enum AdLayout { TOP, CENTER, BOTTOM }
+	public enum BannerAdType { Banner }
+	public enum AdLayout { CENTER }
 
 	public bool bannerLoaded, bannerShown, interstitialLoaded;
 	public int interstitialsShown;
@@ -50,6 +50,5 @@ public class GoogleMobileAdBanner {
 }
 
 public enum GADBannerSize {
-	BANNER,
 	SMART_BANNER
 }

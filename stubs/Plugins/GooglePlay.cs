@@ -60,7 +60,6 @@ public abstract class SA_Singleton<T> : UnionAssets.FLE.EventDispatcher where T 
 }
 
 public enum GPConnectionState {
-	STATE_UNCONFIGURED,
 	STATE_DISCONNECTED,
 	STATE_CONNECTING,
 	STATE_CONNECTED

@@ -86,17 +86,16 @@ namespace UnityEngine
 		}
 	}
 
-	public enum TextureFormat { RGB24, ARGB32 }
+	public enum TextureFormat { RGB24 }
 
 	public sealed class Texture2D : Object
 	{
-		public readonly int width, height;
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { }
 		public void ReadPixels(Rect source, int destX, int destY) { }
 		public void Apply() { }
 	}
 
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { LowerCenter }
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
