@@ -188,15 +188,20 @@ public static class Scenes
 
 	static void LoadingAssets()
 	{
-		Camera();
+		MenuCamera();
 		Button("MainMenu", BotonMenu.Botones.eIrAEscena, GameManager.Escenas.MainMenu);
 	}
 
-	static void MainMenu()
+	static void MenuCamera()
 	{
 		GameObject cam = Camera();
 		GameObject[] boxers = Enumerable.Range(1, Skins).Select(n => Sprite("Boxer" + n, "boxer" + n.ToString("00")).gameObject).ToArray();
 		Add<MainMenuManager>(cam, m => { m.boxers = boxers; m.loadingLbl = Label("LoadingLabel", "Loading..."); });
+	}
+
+	static void MainMenu()
+	{
+		MenuCamera();
 		Button("QuickGame", BotonMenu.Botones.eIrAEscena, GameManager.Escenas.QuickGame);
 		Button("Championship", BotonMenu.Botones.eIrAEscena, GameManager.Escenas.Championship);
 		Button("Options", BotonMenu.Botones.eIrAEscena, GameManager.Escenas.Options);
@@ -340,7 +345,7 @@ public static class Scenes
 		GameObject[] enemies = Enemies(20);
 		GameObject[] rings = Enumerable.Range(1, Rings).Select(n => Ring(n, new Vector3(n * 20, 0, 50))).ToArray();
 		GameObject[] players = SkinList(-20, false);
-		GameObject win = Panel("WinPanel", null, "Winner", true);
+		GameObject win = Panel("WinPanel", null, "Results", true);
 		GameObject champion = Panel("WorldChampionPanel", null, "World Champion", false);
 		UILabel text = Label("Result", ""), auxiliar = Label("ResultInfo", "");
 		GameObject continueButton = Button("eContinue", BotonMenu.Botones.eContinue);

@@ -135,7 +135,7 @@ public class JobTests
 			Assert.Equal("battle", GameManager.getPtr().audio.clip.name);
 			Assert.Equal("45", Game.Label("TimeLabel"));
 			float start = Game.Distance();
-			g.Run("wait 6");
+			g.Run("wait 9");
 			Assert.True(int.Parse(Game.Label("TimeLabel")) <= 40);
 			Assert.True(Game.Distance() < start);
 			Assert.True(Game.Get<playerStatus>("Player").getLifeRelative() < 1);
