@@ -193,6 +193,11 @@ public class AiAnimationMecanim : MonoBehaviour {
 			hit=false;
 			hitGuarded=false;		
 			
+			if(!(jabLeft || jabRight || hookLeft || hookRight || upperCutLeft || upperCutRight || combo1 || combo2 || combo3)) {
+				hit=(isCovered?false:true);
+				hitGuarded=(isCovered?true:false);
+			}
+			
 			jabLeft=false;
 			jabRight=false;
 			hookLeft=false;
@@ -205,11 +210,6 @@ public class AiAnimationMecanim : MonoBehaviour {
 			combo1=false;
 			combo2=false;			
 			combo3=false;
-			
-			if(!(jabLeft || jabRight || hookLeft || hookRight || upperCutLeft || upperCutRight || combo1 || combo2 || combo3)) {
-				hit=(isCovered?false:true);
-				hitGuarded=(isCovered?true:false);
-			}
 			
 			// this selects the next hit animation randomly
 			int hitSide=Random.Range(0,2);

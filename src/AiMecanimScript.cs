@@ -456,7 +456,7 @@ public class AiMecanimScript : MonoBehaviour {
 				// Combos send ten times their damage field, so Combo1 sends 50 by default.
 				player.SendMessage("Damage", damageCaused*10);
 				
-				LoseStamina(damageUpperRight*1.5f);
+				LoseStamina(damageCombo1*1.5f);
 				audio.PlayOneShot(attackRight);
 			}
 			else
@@ -477,7 +477,7 @@ public class AiMecanimScript : MonoBehaviour {
 				player.SendMessage("Impact", hitType);
 				player.SendMessage("Damage", damageCaused*10);
 				
-				LoseStamina(damageUpperRight*1.5f);
+				LoseStamina(damageCombo2*1.5f);
 				audio.PlayOneShot(attackRight);
 			}	
 			else
@@ -497,7 +497,7 @@ public class AiMecanimScript : MonoBehaviour {
 				player.SendMessage("Impact", hitType);
 				player.SendMessage("Damage", damageCaused*10);
 				
-				LoseStamina(damageUpperRight*1.5f);
+				LoseStamina(damageCombo3*1.5f);
 				audio.PlayOneShot(attackRight);
 			}			
 			else

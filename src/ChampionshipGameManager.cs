@@ -74,7 +74,7 @@ public class ChampionshipGameManager : MonoBehaviour, IManager {
 	void Update(){
 		// Eases the camera toward the current target each frame; target changes only set
 		// _moveToPosition.
-		_transform.position=Vector3.Lerp(_transform.position,_moveToPosition,5f*Time.deltaTime);
+		_transform.position=Vector3.Lerp(_transform.position,_moveToPosition,_speedTransition*Time.deltaTime);
 	}
 
     IEnumerator changeSkyBox() {
@@ -162,6 +162,7 @@ public class ChampionshipGameManager : MonoBehaviour, IManager {
 			_moveToPosition=_skins[_indexSkinSelected].transform.position+_fixedPositionSkin;
 			_transform.rotation=Quaternion.Euler(_fixedRotationSkin);
 			_topText.text=textTitle(_currentScene);
+			checkUnlocked();
 			break;
 		case Scene.eFinish:
 			_skinSelected=_skins[_indexSkinSelected];
@@ -172,9 +173,10 @@ public class ChampionshipGameManager : MonoBehaviour, IManager {
 			_skinSelected.transform.parent=null;
             GameObject scenario = _scenarios[_indexEnemySelected];
             scenario.transform.parent = null;
-            // Needs an object tagged CubeMap; parenting it to the scenario makes it survive the
-            // load with it.
-            GameObject.FindWithTag("CubeMap").transform.parent = scenario.transform;
+            // An object tagged CubeMap, where there is one, is parented to the scenario so it
+            // survives the load with it; without one the battle makes its own.
+            GameObject cubeMap = GameObject.FindWithTag("CubeMap");
+            if (cubeMap != null) cubeMap.transform.parent = scenario.transform;
 
 			DontDestroyOnLoad(_enemySelected);
 			DontDestroyOnLoad(_skinSelected);

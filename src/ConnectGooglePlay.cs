@@ -199,6 +199,7 @@ public class ConnectGooglePlay : Singletone<ConnectGooglePlay>
         SA_Singleton<GooglePlayManager>.instance.resetLeaderBoard(LEADERBOARD08_NAME);
         SA_Singleton<GooglePlayManager>.instance.resetLeaderBoard(LEADERBOARD09_NAME);
         SA_Singleton<GooglePlayManager>.instance.resetLeaderBoard(LEADERBOARD10_NAME);
+        SA_Singleton<GooglePlayManager>.instance.resetLeaderBoard(LEADERBOARD11_NAME);
         SA_Singleton<GooglePlayManager>.instance.resetLeaderBoard(LEADERBOARD12_NAME);
         SA_Singleton<GooglePlayManager>.instance.resetLeaderBoard(LEADERBOARD13_NAME);
         SA_Singleton<GooglePlayManager>.instance.resetLeaderBoard(LEADERBOARD14_NAME);

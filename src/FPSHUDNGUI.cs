@@ -56,9 +56,9 @@ public class FPSHUDNGUI : MonoBehaviour
 	
 	void Update()
 	{
-		// Dividing by deltaTime gives instant FPS; times timeScale, so a paused game (scale 0)
-		// adds 0.
-		accum += Time.timeScale / Time.deltaTime;
+		// Dividing by deltaTime gives instant FPS; times timeScale, so a paused game (scale 0,
+		// where deltaTime is 0 too) adds 0.
+		accum += Time.deltaTime > 0 ? Time.timeScale / Time.deltaTime : 0f;
 		++frames;
 		
 			// Runs even when Start turned the object off for a missing label, in that first frame,

@@ -106,8 +106,9 @@ public class GameManager : MonoBehaviour {
 
 	//Te llama cuando has ganado
 	public void endBattle(int indexEnemy){
-        // Only outside quick mode and only for the furthest unlocked enemy: with 3 unlocked,
-        // beating index 2 raises every count to 4.
+        // Only outside quick mode and only for the furthest unlocked enemy: indexEnemy is the
+        // enemy's number from 1 (from its name), so with 3 unlocked, beating number 3 raises every
+        // count to 4.
         if (!_isQuickMode && indexEnemy >= _unlocksEnemies) {
             _unlocksEnemies++;
             _unlocksRings++;

@@ -10,7 +10,7 @@ public class KeyComboMngr : MonoBehaviour
 	int currentIndex = 0;
 	float timeLastButtonPressed = 0;
 	/// <summary>
-	/// Holds at most ten entries; when it fills, LateUpdate clears it and starts over.
+	/// Holds at most ten entries; when it is full, the next input or LateUpdate clears it and starts over.
 	/// </summary>
 	public string[] keyPressed = new string[10];
 	/// <summary>
@@ -103,13 +103,19 @@ public class KeyComboMngr : MonoBehaviour
 	{
 		bool buttonPressCorrect = false;
 		
+		// An input can come before the next LateUpdate, so a full buffer is cleared here too.
+		if (currentIndex == keyPressed.Length)
+		{
+			currentIndex = 0;
+			ResetKeyPressedButtons();
+		}
+		
 		if(_proController == false)
 		{
 			switch (buttonName)
 			{
 				case "ButtonGuard":
-					// currentIndex must be below ten here; LateUpdate clears the buffer once it
-					// reaches ten.
+					// currentIndex is below ten here; a full buffer was cleared above.
 					keyPressed[currentIndex] = "Guard";
 					buttonPressCorrect = true;		
 					break;
@@ -180,6 +186,13 @@ public class KeyComboMngr : MonoBehaviour
 	void On_JoystickMove (MovingJoystick move)
 	{
 		bool joyButtonPressed = false;
+		
+		// An input can come before the next LateUpdate, so a full buffer is cleared here too.
+		if (currentIndex == keyPressed.Length)
+		{
+			currentIndex = 0;
+			ResetKeyPressedButtons();
+		}
 		
 		// Several checks can pass in the same event, for example a diagonal crossing both axes at
 		// once; each later write overwrites the same slot, and the index still moves forward only

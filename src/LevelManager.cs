@@ -188,6 +188,8 @@ public class LevelManager : MonoBehaviour {
         playerTotalHits = 0;
         enemySuccessfulHits = 0;
         enemyTotalHits = 0;
+        playerEffectivity = 0;
+        enemyEffectivity = 0;
         winner = string.Empty;
         isKnockOut = false;
 

@@ -80,10 +80,9 @@ public class QuickGameManager : MonoBehaviour , IManager {
 	}
 
 	void Update(){
-		// Each frame covers 5*deltaTime of the remaining distance (about 8% at 60 fps), giving an
-		// ease-out that approaches the target without a fixed end time. _speedTransition is not
-		// used here.
-		_transform.position = Vector3.Lerp(_transform.position, _moveToPosition, 5f * Time.deltaTime);
+		// Each frame covers _speedTransition*deltaTime of the remaining distance (about 8% at 60 fps
+		// with the default 5), giving an ease-out that approaches the target without a fixed end time.
+		_transform.position = Vector3.Lerp(_transform.position, _moveToPosition, _speedTransition * Time.deltaTime);
 	}
 	
 	/// <summary>
@@ -169,7 +168,7 @@ public class QuickGameManager : MonoBehaviour , IManager {
 	}
 	
 	public void pressedContinue(){
-		// checkUnlocked sets this back to true after each left, right or back press.
+		// checkUnlocked sets this after each left, right or back press and on entering a screen.
 		if (_canPressContinue == false){
 			return;
 		}
@@ -186,6 +185,7 @@ public class QuickGameManager : MonoBehaviour , IManager {
 			_moveToPosition = _scenarios[_indexScenarioSelected].transform.position + _fixedPositionScenario;
 			_topText.text = textTitle(_currentScene);
 			_transform.rotation = Quaternion.Euler(_fixedRotationScenario);
+			checkUnlocked();
 			break;
 		case Scene.eSkin:
 			enemyRing.SetActive(false);
@@ -195,6 +195,7 @@ public class QuickGameManager : MonoBehaviour , IManager {
 			_moveToPosition = _skins[_indexSkinSelected].transform.position + _fixedPositionSkin;
 			_transform.rotation = Quaternion.Euler(_fixedRotationSkin);
 			_topText.text = textTitle(_currentScene);
+			checkUnlocked();
 			break;
 		case Scene.eFinish:
 			_skinSelected = _skins[_indexSkinSelected];
@@ -205,9 +206,10 @@ public class QuickGameManager : MonoBehaviour , IManager {
 			_scenarioSelected.transform.parent = null;
 			_skinSelected.transform.parent = null;
 			
-			// Needs an object tagged CubeMap in the scene; with none, FindWithTag returns null and
-			// this line throws. Parented under the scenario, it moves to the next level with it.
-			GameObject.FindWithTag("CubeMap").transform.parent = _scenarioSelected.transform;
+			// An object tagged CubeMap, where there is one, is parented under the scenario and moves
+			// to the next level with it; without one the battle makes its own.
+			GameObject cubeMap = GameObject.FindWithTag("CubeMap");
+			if (cubeMap != null) cubeMap.transform.parent = _scenarioSelected.transform;
 			
 			DontDestroyOnLoad(_enemySelected);
 			DontDestroyOnLoad(_scenarioSelected);

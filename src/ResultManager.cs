@@ -122,7 +122,8 @@ public class ResultManager : MonoBehaviour , IManager {
 		
 		string enemyName = LevelManager.getPTR().getEnemy().name;
 		// Used directly as an array index with no +1, so it picks the enemy after the one just
-		// fought, which is numbered from 1; with the last enemy this can run past _enemies.
+		// fought, which is numbered from 1; with the last enemy this would run past _enemies, so
+		// BotonMenu hides eNextBattle then.
 		int posEnemy = System.Convert.ToInt32(enemyName.Substring(10,2));
 		
 		string playerName = LevelManager.getPTR().getPlayer().name;

@@ -257,6 +257,9 @@ public class playerAnimationMecanim : MonoBehaviour
             anim.speed = animSpeed;
 
             currentBaseState = anim.GetCurrentAnimatorStateInfo(0);
+
+            // An AI fighter's combo from Attack reaches the Animator once, as the player's own do.
+            if (isIA) { combo1 = false; combo2 = false; combo3 = false; }
         }
         else
         {
@@ -407,7 +410,7 @@ public class playerAnimationMecanim : MonoBehaviour
     void Attack(string attackType)
     {
         // The chosen flag stays up for 0.1 s before the delayed clear. Jab always uses the left
-        // side and Hook the right. SetAllToFalse does not reset combo flags.
+        // side and Hook the right. SetAllToFalse does not reset combo flags; LateUpdate does.
         SetAllToFalse();
         Invoke("SetAllToFalse", 0.1f);
         switch (attackType)

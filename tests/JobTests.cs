@@ -123,6 +123,13 @@ public class JobTests
 			Assert.Equal("Ring01", LevelManager.getPTR().getRing().name);
 			Assert.NotNull(GameObject.FindWithTag("CubeMap"));
 		}
+		using (Game g = new Game())
+		{
+			g.ToMenu();
+			g.Run("press Championship", "press eContinue");
+			Object.Destroy(GameObject.FindWithTag("CubeMap"));
+			g.ToBattle("eContinue", 1);
+		}
 	}
 
 	[Fact]

@@ -84,6 +84,8 @@ public class RuleTests
 			Assert.DoesNotContain("sprite Padlock", g.Show);
 			g.Run("press eRight");
 			Assert.Contains("sprite Padlock", g.Show);
+			g.Run("press eBack", "press eContinue");
+			Assert.Contains("sprite Padlock", g.Show);
 			g.Run("press eLeft", "press eContinue", "press eRight");
 			Assert.Contains("sprite Padlock", g.Show);
 			g.Run("press eContinue");
@@ -91,6 +93,10 @@ public class RuleTests
 			g.Run("press eLeft", "press eBack", "press eBack", "press eBack", "press Championship", "press eContinue", "press eRight");
 			Assert.Contains("Select Skin", Game.Label("TopText"));
 			Assert.Contains("sprite Padlock", g.Show);
+			g.Run("press eBack", "press eContinue");
+			Assert.Contains("sprite Padlock", g.Show);
+			g.Run("press eContinue");
+			Assert.Contains("Select Skin    ( 2 de 7 )", Game.Label("TopText"));
 		}
 	}
 
@@ -100,7 +106,12 @@ public class RuleTests
 		using (Game g = new Game())
 		{
 			g.ToMenu();
-			g.ToBattle("QuickGame", 3);
+			g.Run("press QuickGame", "press eContinue", "press eContinue", "press eContinue", "wait 2.5");
+			GameObject player = GameObject.FindWithTag("Player");
+			player.SendMessage("Attack", "Combo1");
+			g.Run("wait 0.2");
+			Assert.False(player.GetComponent<Animator>().GetBool("Combo1"));
+			g.Run("wait 2.8");
 			KeyComboMngr combos = Object.FindObjectOfType<KeyComboMngr>();
 			g.Run("key R", "wait 0.6");
 			Assert.Equal("", combos.keyPressed[0]);
@@ -110,6 +121,9 @@ public class RuleTests
 			g.Run("wait 0.3");
 			Assert.Equal(hits + 1, LevelManager.playerTotalHits);
 			Assert.Equal("", combos.keyPressed[0]);
+			for (int i = 0; i < combos.keyPressed.Length; i++) g.Run("key A");
+			Assert.DoesNotContain("Error", g.Run("touch ButtonJab"));
+			Assert.Equal("Jab", combos.keyPressed[0]);
 		}
 	}
 
@@ -161,6 +175,12 @@ public class RuleTests
 			enemy.SendMessage("LoseLife", 10f);
 			Assert.Equal(88, ai.getLife());
 			Assert.Equal(1, LevelManager.playerSuccessfulHits);
+			AiAnimationMecanim aiAnimation = enemy.GetComponent<AiAnimationMecanim>();
+			aiAnimation.SetAllToFalse();
+			enemy.SendMessage("Covered", 0.95f);
+			enemy.SendMessage("Impact", "Jab");
+			Assert.True(aiAnimation.hitGuarded);
+			Assert.False(aiAnimation.hit);
 			player.GetComponent<playerAnimationMecanim>().guard = false;
 			player.SendMessage("Damage", 100f);
 			Assert.Equal("Enemy", LevelManager.winner);
