@@ -71,16 +71,16 @@ public class BotonPopUp : MonoBehaviour
 					break;
 					
 				case BotonesMenuPause.eRetry:
-					// Reloads scene 5 and 1 by build index, so these depend on the order of scenes
-					// in the build settings.
-					Application.LoadLevel(5);						 	
+					// Escenas values are build indices, so retry and exit depend on the order of
+					// scenes in the build settings.
+					Application.LoadLevel((int)GameManager.Escenas.Battle);						 	
 					break;
 				
 				case BotonesMenuPause.eExit:
 					_levelManager.QuitGame();
 					// Only the LevelManager component is destroyed, not its GameObject.
 					Destroy(_levelManager);
-					Application.LoadLevel(1);
+					Application.LoadLevel((int)GameManager.Escenas.MainMenu);
 					break;
 					
 				case BotonesMenuPause.Combos:

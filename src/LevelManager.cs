@@ -483,7 +483,7 @@ public class LevelManager : MonoBehaviour {
     {
         // The delay lets the end animations and sounds play before the scene changes.
         yield return new WaitForSeconds( 3.0f );
-        Application.LoadLevel( 6 );
+        Application.LoadLevel( (int)GameManager.Escenas.Results );
     }
 
     public void QuitGame()

@@ -67,6 +67,6 @@ public class OptionManager : MonoBehaviour , IManager {
 
     public void pressedBack()
     {
-        Application.LoadLevel(1);
+        Application.LoadLevel((int)GameManager.Escenas.MainMenu);
     }
 }

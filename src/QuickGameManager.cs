@@ -9,7 +9,7 @@ public class QuickGameManager : MonoBehaviour , IManager {
 	
 	/// <summary>
 	/// pressedContinue and pressedBack do +1/-1 arithmetic on this enum, so the member order is the
-	/// screen order; eBack loads level 1 and eFinish starts the fight.
+	/// screen order; eBack loads the main menu and eFinish starts the fight.
 	/// </summary>
 	private enum Scene {
 		eBack,
@@ -224,15 +224,15 @@ public class QuickGameManager : MonoBehaviour , IManager {
 	}
 	
 	void LoadBattleLevel(){
-		Application.LoadLevel(5);
+		Application.LoadLevel((int)GameManager.Escenas.Battle);
 	}
 	
 	public void pressedBack(){
-		// Back from eEnemy reaches eBack and leaves to level 1.
+		// Back from eEnemy reaches eBack and leaves to the main menu.
 		_currentScene-= 1;  
 		switch(_currentScene){
 			case Scene.eBack:
-				Application.LoadLevel(1);
+				Application.LoadLevel((int)GameManager.Escenas.MainMenu);
 				break;
 			case Scene.eEnemy:
 				skinRing.SetActive(false);

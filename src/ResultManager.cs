@@ -152,15 +152,16 @@ public class ResultManager : MonoBehaviour , IManager {
 		DontDestroyOnLoad(_enemy);
 		DontDestroyOnLoad(_ring);
 		
-		Application.LoadLevel(5);
+		Application.LoadLevel((int)GameManager.Escenas.Battle);
 	}
 	
 	public void pressedContinue(){
 		// Click en boton CONTINUE en caso de ganar
 		LevelManager.getPTR().getEnemy().SetActive(true);
-		// The LevelManager object is destroyed before the reload, so level 5 creates a new one.
+		// The LevelManager object is destroyed before the reload, so the battle scene creates a new
+		// one.
 		Destroy(LevelManager.getPTR().gameObject);
-		Application.LoadLevel(5);
+		Application.LoadLevel((int)GameManager.Escenas.Battle);
 	}
 	
 	public void pressedBack(){
@@ -168,7 +169,7 @@ public class ResultManager : MonoBehaviour , IManager {
 		Destroy(LevelManager.getPTR().getPlayer());
 		Destroy(LevelManager.getPTR().getEnemy());
 		Destroy(LevelManager.getPTR().gameObject);
-		Application.LoadLevel(1);	
+		Application.LoadLevel((int)GameManager.Escenas.MainMenu);	
 	}
 	
 	private void SubmitScoreGooglePlayAndroid(int _score) {
