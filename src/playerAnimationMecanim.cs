@@ -458,31 +458,31 @@ public class playerAnimationMecanim : MonoBehaviour
             }
             isCovered = false;
 
-            // rand2 gives a 50% chance of blood, and rand1 picks whether the splatter faces +90 or
-            // -90 degrees.
-            int rand1 = Random.Range(0, 2);
-            int rand2 = Random.Range(0, 2);
+            // hitEffect gives a 50% chance of blood, and hitSide picks whether the splatter faces +90
+            // or -90 degrees.
+            int hitSide = Random.Range(0, 2);
+            int hitEffect = Random.Range(0, 2);
 
 			//Variation
-            if (rand2 == 0)
+            if (hitEffect == 0)
             {
-                GameObject _bS = (GameObject)Instantiate(BloodSplatter, transform.position, Quaternion.identity);
+                GameObject splatter = (GameObject)Instantiate(BloodSplatter, transform.position, Quaternion.identity);
                 // Parenting before setting localPosition puts the splatter at a fixed offset from
                 // the fighter, and it follows the fighter afterwards.
-                _bS.transform.parent = transform;
-                _bS.transform.localPosition = new Vector3(0f, 0.8f, 0.15f);
-                if (rand1 == 0)
+                splatter.transform.parent = transform;
+                splatter.transform.localPosition = new Vector3(0f, 0.8f, 0.15f);
+                if (hitSide == 0)
                 {
-                    _bS.transform.localEulerAngles = new Vector3(0f, 90f, 0f);
+                    splatter.transform.localEulerAngles = new Vector3(0f, 90f, 0f);
                 }
                 else
                 {
-                    _bS.transform.localEulerAngles = new Vector3(0f, -90f, 0f);
+                    splatter.transform.localEulerAngles = new Vector3(0f, -90f, 0f);
                 }
-				float _l = myPlayerStatus.getLifeRelative();
+				float lifeRelative = myPlayerStatus.getLifeRelative();
 				// The splatter is pure red at zero life and fades toward white as life rises. For
 				// example, life 0.25 gives (1, 0.25, 0.25, 0.05).
-				_bS.GetComponent<ParticleRenderer>().material.color = new Color(1f,_l,_l,0.05f);
+				splatter.GetComponent<ParticleRenderer>().material.color = new Color(1f,lifeRelative,lifeRelative,0.05f);
             }
             // Hit flags last 0.05 s, which is long enough for the Animator to see them at least
             // once.
