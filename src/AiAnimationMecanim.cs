@@ -66,7 +66,7 @@ public class AiAnimationMecanim : MonoBehaviour {
 			// Speed is the negated world-space z velocity. Both values stay zero unless walking is
 			// set.
 			speed=(walking?-controller.velocity.z:0.0f);
-			direction=(walking?(controller.velocity.x):0.0f);
+			direction=(walking?controller.velocity.x:0.0f);
 
 			// Once the bout is decided, the fighter stands still whatever walking says.
 			if(winner || looser) 
@@ -230,7 +230,7 @@ public class AiAnimationMecanim : MonoBehaviour {
 				// The tint runs from white at full life to red at zero. At half life it is (1,
 				// 0.5, 0.5).
 				float lifeRelative=gameObject.GetComponent<AiMecanimScript>().getLifeRelative();
-				(clon.GetComponent<ParticleRenderer>()).material.color = new Color(1.0f, lifeRelative, lifeRelative, 0.05f);
+				clon.GetComponent<ParticleRenderer>().material.color = new Color(1.0f, lifeRelative, lifeRelative, 0.05f);
 			}
 			
 			// Hit and HitGuarded stay true for only 0.05 s.

@@ -98,10 +98,10 @@ public class AiMecanimScript : MonoBehaviour {
 		
 		if(GameObject.FindGameObjectWithTag("LevelManager") != null)
 		{
-			levelManagerScript = (LevelManager)((GameObject.FindGameObjectWithTag("LevelManager")).GetComponent("LevelManager"));
+			levelManagerScript = (LevelManager)GameObject.FindGameObjectWithTag("LevelManager").GetComponent("LevelManager");
 		}
 		
-		iaAnimationScript=(AiAnimationMecanim)((transform).GetComponent(typeof(AiAnimationMecanim)));
+		iaAnimationScript=(AiAnimationMecanim)transform.GetComponent(typeof(AiAnimationMecanim));
 		
 		currentState=enemyState.idle;	
 		
@@ -114,7 +114,7 @@ public class AiMecanimScript : MonoBehaviour {
 		// present when Init runs.
 		if(!levelManagerScript && (GameObject.FindGameObjectWithTag("LevelManager") != null))
 		{
-			levelManagerScript = (LevelManager)((GameObject.FindGameObjectWithTag("LevelManager")).GetComponent("LevelManager"));
+			levelManagerScript = (LevelManager)GameObject.FindGameObjectWithTag("LevelManager").GetComponent("LevelManager");
 		}
 		
 		if(!isDead) 
@@ -341,7 +341,7 @@ public class AiMecanimScript : MonoBehaviour {
 		
 		if(iaAnimationScript==null)
 		{
-			iaAnimationScript=(AiAnimationMecanim)(transform).GetComponent(typeof(AiAnimationMecanim));
+			iaAnimationScript=(AiAnimationMecanim)transform.GetComponent(typeof(AiAnimationMecanim));
 		}
 		
 		iaAnimationScript.Attack(hitType);
@@ -556,10 +556,10 @@ public class AiMecanimScript : MonoBehaviour {
 		// playerCombat attackRatio, two times in three it is cut to 0.1 s below that.
 		timeForNextAttack+=attackRatio*0.5f;
 		
-		if(timeForNextAttack>=(player.GetComponent<playerCombat>()).attackRatio)
+		if(timeForNextAttack>=player.GetComponent<playerCombat>().attackRatio)
 		{
 			int hit = Random.Range(0, 3);
-			if(hit<2)timeForNextAttack=(player.GetComponent<playerCombat>()).attackRatio-0.1f;
+			if(hit<2)timeForNextAttack=player.GetComponent<playerCombat>().attackRatio-0.1f;
 		}
 	}
 	

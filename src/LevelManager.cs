@@ -448,7 +448,6 @@ public class LevelManager : MonoBehaviour {
         {
             _player.transform.position = new Vector3(4.15f, 0.07f, 3.8f);
             _player.transform.rotation = Quaternion.Euler(Vector3.up * 220.0f);
-            _player.transform.rotation = Quaternion.Euler(Vector3.up * 220.0f);
             _player.GetComponent<playerAnimationMecanim>().enabled = true;
             _player.GetComponent<playerAnimationMecanim>().isIA = true;
             _player.GetComponent<playerAnimationMecanim>().SetAllToFalse();

@@ -42,15 +42,14 @@ public class ResultManager : MonoBehaviour , IManager {
 		string enemyName = LevelManager.getPTR().getEnemy().name;
 		// Reads two digits at positions 10-11 of the enemy name, so the names must have the form
 		// "Fighter_01"-style with a 2-digit number there, or ToInt32 throws.
-		int _level = System.Convert.ToInt32(enemyName.Substring(10,2));
-		level = _level;
+		level = System.Convert.ToInt32(enemyName.Substring(10,2));
 		
 		// Obtener Score del Player round a Int
 		float _life = LevelManager.getPTR().getPlayer().GetComponent<playerStatus>().getLife();
 		// The score is the player's remaining life rounded to an int, e.g. 37.6 gives 38.
 		int score = Mathf.RoundToInt(_life);
 		
-		Debug.Log("ResultManager - Enemy :" + _level + ", score: " + score);
+		Debug.Log("ResultManager - Enemy :" + level + ", score: " + score);
 		
 		
 		// Sent on every result, losses included.
@@ -72,7 +71,7 @@ public class ResultManager : MonoBehaviour , IManager {
 			_textLabel.text = "You win";
 			if (!(GameManager.getPtr().getModeGame())){
 				// Comprobamos si se acaba de calificar al reto mundial
-				if (_level >= GameManager.getPtr().getNumEnemies()){
+				if (level >= GameManager.getPtr().getNumEnemies()){
 					_worldChampionPanel.SetActive(true);
 					_winPanel.SetActive(false);
 					

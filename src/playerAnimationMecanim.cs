@@ -165,8 +165,7 @@ public class playerAnimationMecanim : MonoBehaviour
 
                         if(_proController){
 
-                            int inputType = 0;
-                            inputType = GetInputJabPro();
+                            int inputType = GetInputJabPro();
                             // 1 means the left button and 2 the right. Left wins when both are
                             // down.
                             switch (inputType)
