@@ -56,7 +56,7 @@ public sealed class Game : IDisposable
 	{
 		Get<AiMecanimScript>("Enemy").life = 1;
 		Run("hold W");
-		for (int i = 0; i < 300 && Application.loadedLevel == 5 && LevelManager.winner == ""; i++)
+		for (int i = 0; i < 300 && Application.loadedLevel == (int)GameManager.Escenas.Battle && LevelManager.winner == ""; i++)
 			Run(Distance() < 2.2f ? "key R" : "wait 0.1");
 		Run("release W", "wait 3.5");
 		Assert.Equal(6, Application.loadedLevel);

@@ -208,7 +208,7 @@ public class RuleTests
 			Assert.Equal("Ring02", LevelManager.getPTR().getRing().name);
 			Assert.Equal("Player01Skin", LevelManager.getPTR().getPlayer().name);
 			Game.Get<playerStatus>("Player").life = 1;
-			while (Application.loadedLevel == 5) g.Run("wait 1");
+			while (Application.loadedLevel == (int)GameManager.Escenas.Battle) g.Run("wait 1");
 			Assert.Equal("You lose", Game.Label("Result"));
 			Assert.Null(GameObject.Find("eContinue"));
 			g.Run("press eBack");
